@@ -1,0 +1,19 @@
+using UnityEngine;
+
+namespace UnityStandardAssets.ImageEffects
+{
+    /// <summary>
+    /// The numbers are set explicitly, so values that were saved keep meaning the same mode if
+    /// entries are reordered.
+    /// </summary>
+    public enum AAMode
+    {
+        FXAA2 = 0,
+        FXAA3Console = 1,
+        FXAA1PresetA = 2,
+        FXAA1PresetB = 3,
+        NFAA = 4,
+        SSAA = 5,
+        DLAA = 6,
+    }
+}

@@ -1,0 +1,69 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Final results screen: shows the per-stage scores saved by levelCompleteScript and adds their sum
+/// to the coin total.
+/// </summary>
+public class scoreAnimation : MonoBehaviour
+{
+    public Text seedingtxt;
+    public Text wateringtxt;
+    public Text harvestingtxt;
+    public Text totaltxt;
+
+    void Start()
+    {
+        seedingtxt.text = PlayerPrefs.GetInt("SeedingScore") + "";
+        wateringtxt.text = PlayerPrefs.GetInt("WateringScore") + "";
+        harvestingtxt.text = PlayerPrefs.GetInt("HarvestingScore") + "";
+        totaltxt.text = (PlayerPrefs.GetInt("SeedingScore") + PlayerPrefs.GetInt("WateringScore") + PlayerPrefs.GetInt("HarvestingScore")) + "";
+        // Runs every time this scene starts, so reopening it without playing adds the same scores
+        // to TotalCoins again.
+        PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + PlayerPrefs.GetInt("SeedingScore") + PlayerPrefs.GetInt("WateringScore") + PlayerPrefs.GetInt("HarvestingScore"));
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    public void menuButton()
+    {
+        // Scene 0 is the first scene in the build list.
+        Application.LoadLevel(0);
+
+    }
+    public void nextButton()
+    {
+        // These keys are lowercase "levelnumber", which PlayerPrefs treats as different from
+        // "levelNumber" used elsewhere.
+        if (PlayerPrefs.GetInt("levelnumber") == 4)
+        {
+            PlayerPrefs.SetInt("levelnumber", 1);
+        }
+        if (PlayerPrefs.GetInt("levelnumber2") == 4)
+        {
+            PlayerPrefs.SetInt("levelnumber2", 1);
+        }
+        if (PlayerPrefs.GetInt("levelnumber3") == 4)
+        {
+            PlayerPrefs.SetInt("levelnumber3", 1);
+        }
+        if (PlayerPrefs.GetInt("levelnumber4") == 4)
+        {
+            PlayerPrefs.SetInt("levelnumber4",1);
+        }
+        if (PlayerPrefs.GetInt("levelnumber5") == 4)
+        {
+            PlayerPrefs.SetInt("levelnumber5", 1);
+        }
+        if (PlayerPrefs.GetInt("levelnumber6") == 4)
+        {
+            PlayerPrefs.SetInt("levelnumber6", 1);
+        }
+        Application.LoadLevel(1);
+    }
+
+}
