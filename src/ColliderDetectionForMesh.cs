@@ -567,6 +567,10 @@ public class ColliderDetectionForMesh : MonoBehaviour
 
     void Update()
     {
+        if (buttons.tractorOn)
+        {
+            StartCoroutine("AudiosHandling");
+        }
         if (buttons.waterPressed)
         {
             counter++;

@@ -118,34 +118,34 @@ public class buttons : MonoBehaviour
 	/// </summary>
 	void ResetLevels()
 	{
-		if (PlayerPrefs.GetInt("levelnumber")==4) {
+		if (PlayerPrefs.GetInt("levelNumber")==4) {
 
-			PlayerPrefs.SetInt ("levelnumber", 1);
+			PlayerPrefs.SetInt ("levelNumber", 1);
 
 		}
-			if (PlayerPrefs.GetInt("levelnumber2")==4) {
+			if (PlayerPrefs.GetInt("levelNumber2")==4) {
 
-				PlayerPrefs.SetInt ("levelnumber2", 1);
-
-			}
-		if (PlayerPrefs.GetInt("levelnumber3")==4) {
-
-				PlayerPrefs.SetInt ("levelnumber3", 1);
+				PlayerPrefs.SetInt ("levelNumber2", 1);
 
 			}
-		if (PlayerPrefs.GetInt("levelnumber4")==4) {
+		if (PlayerPrefs.GetInt("levelNumber3")==4) {
 
-				PlayerPrefs.SetInt ("levelnumber4", 1);
-
-			}
-		if (PlayerPrefs.GetInt("levelnumber5")==4) {
-
-				PlayerPrefs.SetInt ("levelnumber5", 1);
+				PlayerPrefs.SetInt ("levelNumber3", 1);
 
 			}
-		if (PlayerPrefs.GetInt("levelnumber6")==4) {
+		if (PlayerPrefs.GetInt("levelNumber4")==4) {
 
-				PlayerPrefs.SetInt ("levelnumber6", 1);
+				PlayerPrefs.SetInt ("levelNumber4", 1);
+
+			}
+		if (PlayerPrefs.GetInt("levelNumber5")==4) {
+
+				PlayerPrefs.SetInt ("levelNumber5", 1);
+
+			}
+		if (PlayerPrefs.GetInt("levelNumber6")==4) {
+
+				PlayerPrefs.SetInt ("levelNumber6", 1);
 
 			}
 
@@ -490,8 +490,6 @@ public class buttons : MonoBehaviour
 	public void rentHarvester()
 	{
 
-		// The balance is set to 2000 before the check. After a rent it stands at 1500.
-		PlayerPrefs.SetInt("TotalCoins",2000);
 		Debug.Log(PlayerPrefs.GetInt("TotalCoins"));
 
 		// Renting costs 500 and is refused while already rented.
@@ -540,6 +538,11 @@ public class buttons : MonoBehaviour
 		}
 	}
 
+	public void ShowNative() {
+
+		callActivity ("ShowNative");
+	}
+
 	public void storeClosed ()
 	{
 
@@ -551,11 +554,18 @@ public class buttons : MonoBehaviour
 
 		Debug.Log("-------------退出-------------");
 		// Calls the Android activity's Exit method, so it works only in an Android build.
+		callActivity ("Exit");
+	}
+
+	/// <summary>
+	/// Calls the named method of the Android activity: Exit, ShowNative and the rewarded video.
+	/// </summary>
+	public static void callActivity (string method) {
 		using (AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
 			using (AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				currentActivity.Call("Exit");
+				currentActivity.Call(method);
 			}
 		}
 	}

@@ -37,31 +37,29 @@ public class scoreAnimation : MonoBehaviour
     }
     public void nextButton()
     {
-        // These keys are lowercase "levelnumber", which PlayerPrefs treats as different from
-        // "levelNumber" used elsewhere.
-        if (PlayerPrefs.GetInt("levelnumber") == 4)
+        if (PlayerPrefs.GetInt("levelNumber") == 4)
         {
-            PlayerPrefs.SetInt("levelnumber", 1);
+            PlayerPrefs.SetInt("levelNumber", 1);
         }
-        if (PlayerPrefs.GetInt("levelnumber2") == 4)
+        if (PlayerPrefs.GetInt("levelNumber2") == 4)
         {
-            PlayerPrefs.SetInt("levelnumber2", 1);
+            PlayerPrefs.SetInt("levelNumber2", 1);
         }
-        if (PlayerPrefs.GetInt("levelnumber3") == 4)
+        if (PlayerPrefs.GetInt("levelNumber3") == 4)
         {
-            PlayerPrefs.SetInt("levelnumber3", 1);
+            PlayerPrefs.SetInt("levelNumber3", 1);
         }
-        if (PlayerPrefs.GetInt("levelnumber4") == 4)
+        if (PlayerPrefs.GetInt("levelNumber4") == 4)
         {
-            PlayerPrefs.SetInt("levelnumber4",1);
+            PlayerPrefs.SetInt("levelNumber4",1);
         }
-        if (PlayerPrefs.GetInt("levelnumber5") == 4)
+        if (PlayerPrefs.GetInt("levelNumber5") == 4)
         {
-            PlayerPrefs.SetInt("levelnumber5", 1);
+            PlayerPrefs.SetInt("levelNumber5", 1);
         }
-        if (PlayerPrefs.GetInt("levelnumber6") == 4)
+        if (PlayerPrefs.GetInt("levelNumber6") == 4)
         {
-            PlayerPrefs.SetInt("levelnumber6", 1);
+            PlayerPrefs.SetInt("levelNumber6", 1);
         }
         Application.LoadLevel(1);
     }
