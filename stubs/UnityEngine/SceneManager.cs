@@ -83,6 +83,7 @@ namespace UnityEngine.SceneManagement
 					Debug.LogError ("Trying to Invoke method: " + d.owner.GetType ().Name + "." + d.method + " couldn't be called.");
 				}
 			}
+			// A press lasts this one frame.
 			Input.BeginFrame ();
 			if (pending >= 0) {
 				Open (pending);
