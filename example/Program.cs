@@ -74,12 +74,10 @@ public static class Program
 	static void Drive (string tag)
 	{
 		GameObject vehicle = Scenes.Get ("vehicle");
-		foreach (GameObject crop in SceneManager.objects.Where (o => o.tag == tag).ToArray ()) {
-			if (Scenes.Get ("levelComplete").activeSelf) {
-				return;
-			}
-			Scenes.Touch (vehicle, crop);
-			if (crop.transform.position.x % 10 == 9) {
+		GameObject[] crops = SceneManager.objects.Where (o => o.tag == tag).ToArray ();
+		for (int i = 0; i < crops.Length && !Scenes.Get ("levelComplete").activeSelf; i++) {
+			Scenes.Touch (vehicle, crops [i]);
+			if (i % 10 == 9) {
 				Scenes.Run (1);
 			}
 		}
