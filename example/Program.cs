@@ -30,7 +30,8 @@ public static class Program
 		Step ("level complete", () => Send ("fieldButtons", "levelComplete"));
 		Step ("hold the water", () => {
 			Send ("fieldButtons", "wateringButtonPressed");
-			while (!Scenes.Get ("levelComplete").activeSelf) {
+			GameObject panel = Scenes.Get ("levelComplete");
+			while (!panel.activeSelf) {
 				Scenes.Run (1);
 			}
 		}, 80);
@@ -73,9 +74,9 @@ public static class Program
 	/// <summary>Drives over every crop of the tag, a row of ten a frame, until the level-complete panel shows.</summary>
 	static void Drive (string tag)
 	{
-		GameObject vehicle = Scenes.Get ("vehicle");
-		GameObject[] crops = SceneManager.objects.Where (o => o.tag == tag).ToArray ();
-		for (int i = 0; i < crops.Length && !Scenes.Get ("levelComplete").activeSelf; i++) {
+		GameObject vehicle = Scenes.Get ("vehicle"), panel = Scenes.Get ("levelComplete");
+		GameObject[] crops = Scenes.Tagged (tag);
+		for (int i = 0; i < crops.Length && !panel.activeSelf; i++) {
 			Scenes.Touch (vehicle, crops [i]);
 			if (i % 10 == 9) {
 				Scenes.Run (1);
@@ -106,7 +107,7 @@ public static class Program
 			state ["saved " + pref.Key] = pref.Value + "";
 		}
 		foreach (string tag in new[] { "seed", "cuttingReady", "changed" }) {
-			GameObject[] crops = SceneManager.objects.Where (o => o.tag == tag).ToArray ();
+			GameObject[] crops = Scenes.Tagged (tag);
 			state ["tagged " + tag] = crops.Length + ", shown " + crops.Count (o => o.GetComponents<Renderer> ().Any (r => r.enabled))
 				+ ", colliders on " + crops.Count (o => o.GetComponent<Collider> () != null && o.GetComponent<Collider> ().enabled);
 		}

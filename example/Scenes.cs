@@ -35,6 +35,12 @@ public static class Scenes
 		return SceneManager.objects.FirstOrDefault (o => o.name == name);
 	}
 
+	/// <summary>The loaded scene's objects with the tag, shown or hidden.</summary>
+	public static GameObject[] Tagged (string tag)
+	{
+		return SceneManager.objects.Where (o => o.tag == tag).ToArray ();
+	}
+
 	/// <summary>What physics does when the object runs into another: a trigger, if that one is shown and its collider is on.</summary>
 	public static bool Touch (GameObject mover, GameObject other)
 	{

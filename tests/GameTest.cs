@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -60,11 +59,6 @@ public abstract class GameTest
 	{
 		Input.Tap (Scenes.Get (name).transform.position);
 		Scenes.Run (1);
-	}
-
-	protected static GameObject[] Tagged (string tag)
-	{
-		return SceneManager.objects.Where (o => o.tag == tag).ToArray ();
 	}
 
 	protected static float BarWidth ()

@@ -13,8 +13,8 @@ public class JobTests : GameTest
 		Assert.Equal (500, PlayerPrefs.GetInt ("TotalCoins"));
 		Assert.Equal ("arrow", PlayerPrefs.GetString ("control"));
 		Assert.Equal (1, Time.timeScale);
-		Assert.All (Tagged ("seed"), o => Assert.False (o.GetComponent<MeshRenderer> ().enabled || o.GetComponent<BoxCollider> ().enabled));
-		Assert.All (Tagged ("cuttingReady"), o => Assert.True (o.GetComponent<SpriteRenderer> ().enabled && !o.GetComponent<BoxCollider> ().enabled));
+		Assert.All (Scenes.Tagged ("seed"), o => Assert.False (o.GetComponent<MeshRenderer> ().enabled || o.GetComponent<BoxCollider> ().enabled));
+		Assert.All (Scenes.Tagged ("cuttingReady"), o => Assert.True (o.GetComponent<SpriteRenderer> ().enabled && !o.GetComponent<BoxCollider> ().enabled));
 		Scenes.Run (3);
 		Assert.Empty (AndroidJavaObject.calls);
 		Scenes.Run (3);
@@ -173,13 +173,13 @@ public class JobTests : GameTest
 
 		Field ("field1", 3);
 		Assert.True (Get ("harvester").activeSelf && !Get ("tractor").activeSelf);
-		Assert.All (Tagged ("cuttingReady"), o => Assert.True (o.GetComponent<BoxCollider> ().enabled));
+		Assert.All (Scenes.Tagged ("cuttingReady"), o => Assert.True (o.GetComponent<BoxCollider> ().enabled));
 
 		Field ("field1", 4);
 		Assert.True (Get ("SellingPoint").activeSelf && Get<BoxCollider> ("vehicle").enabled);
 		Assert.False (Get ("seedingTool").activeSelf || Get ("plowTool").activeSelf || Get ("mainPanel").activeSelf);
-		Assert.All (Tagged ("seed"), o => Assert.False (o.GetComponent<MeshRenderer> ().enabled || o.GetComponent<BoxCollider> ().enabled));
-		Assert.All (Tagged ("cuttingReady"), o => Assert.False (o.GetComponent<SpriteRenderer> ().enabled || o.GetComponent<BoxCollider> ().enabled));
+		Assert.All (Scenes.Tagged ("seed"), o => Assert.False (o.GetComponent<MeshRenderer> ().enabled || o.GetComponent<BoxCollider> ().enabled));
+		Assert.All (Scenes.Tagged ("cuttingReady"), o => Assert.False (o.GetComponent<SpriteRenderer> ().enabled || o.GetComponent<BoxCollider> ().enabled));
 	}
 
 	[Fact]
@@ -201,7 +201,7 @@ public class JobTests : GameTest
 	public void SowingFillsTheBarAndCompletesAtTheThreshold ()
 	{
 		Field ("field1", 1);
-		GameObject[] seeds = Tagged ("seed");
+		GameObject[] seeds = Scenes.Tagged ("seed");
 		for (int i = 0; i < 359; i++) {
 			Scenes.Touch (Get ("vehicle"), seeds [i]);
 		}
@@ -247,7 +247,7 @@ public class JobTests : GameTest
 	public void HarvestingCutsToStageFourAndUnlocksTheNextCrop ()
 	{
 		Field ("field1", 3);
-		GameObject[] crops = Tagged ("cuttingReady");
+		GameObject[] crops = Scenes.Tagged ("cuttingReady");
 		for (int i = 0; i < 598; i++) {
 			Scenes.Touch (Get ("vehicle"), crops [i]);
 		}

@@ -93,7 +93,7 @@ public class RuleTests : GameTest
 	public void FieldTwoHarvestsItsRetaggedCorn ()
 	{
 		Field ("field2", 3);
-		GameObject[] corn = Tagged ("cuttingReady").Where (o => o.GetComponent<SpriteRenderer> () == null).ToArray ();
+		GameObject[] corn = Scenes.Tagged ("cuttingReady").Where (o => o.GetComponent<SpriteRenderer> () == null).ToArray ();
 		Assert.Equal (Scenes.CropCount, corn.Length);
 		Assert.Equal (120, corn [0].transform.localScale.x);
 		foreach (GameObject o in corn.Take (299)) {
