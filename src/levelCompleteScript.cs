@@ -106,9 +106,9 @@ public class levelCompleteScript : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        // Counts the shown score up by 2 per frame, so a score of 100 takes 50 frames; odd scores
-        // stop one below the true value.
-        temp += 2;
+        // Counts the shown score up by 2 per frame, so a score of 100 takes 50 frames; the last
+        // step stops at the true value, odd or even.
+        temp = System.Math.Min(temp + 2, (int)buttons.levelScore);
         if (temp <= buttons.levelScore)
         {
             scoreTxt.text = temp + "";

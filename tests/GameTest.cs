@@ -18,6 +18,7 @@ public abstract class GameTest
 		selectionOfField.field = string.Empty;
 		buttons.waterPressed = false;
 		buttons.levelN = 0;
+		buttons.levelScore = 150;
 		Scenes.Register ();
 	}
 

@@ -200,6 +200,7 @@ public class JobTests : GameTest
 	[Fact]
 	public void SowingFillsTheBarAndCompletesAtTheThreshold ()
 	{
+		buttons.levelScore = 151;
 		Field ("field1", 1);
 		GameObject[] seeds = Scenes.Tagged ("seed");
 		for (int i = 0; i < 359; i++) {
@@ -213,9 +214,9 @@ public class JobTests : GameTest
 		Scenes.Run (2);
 		Assert.Equal (2, PlayerPrefs.GetInt ("levelNumber"));
 		Assert.True (Get ("levelComplete").activeSelf && Get ("stars").activeSelf);
-		Assert.Equal (150, PlayerPrefs.GetInt ("SeedingScore"));
+		Assert.Equal (151, PlayerPrefs.GetInt ("SeedingScore"));
 		Scenes.Run (80);
-		Assert.Equal ("150", Get<Text> ("scoreTxt").text);
+		Assert.Equal ("151", Get<Text> ("scoreTxt").text);
 	}
 
 	[Fact]
