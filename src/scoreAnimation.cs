@@ -18,9 +18,12 @@ public class scoreAnimation : MonoBehaviour
         wateringtxt.text = PlayerPrefs.GetInt("WateringScore") + "";
         harvestingtxt.text = PlayerPrefs.GetInt("HarvestingScore") + "";
         totaltxt.text = (PlayerPrefs.GetInt("SeedingScore") + PlayerPrefs.GetInt("WateringScore") + PlayerPrefs.GetInt("HarvestingScore")) + "";
-        // Runs every time this scene starts, so reopening it without playing adds the same scores
-        // to TotalCoins again.
+        // Runs every time this scene starts, so the added scores are cleared; reopening it without
+        // playing adds nothing again.
         PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + PlayerPrefs.GetInt("SeedingScore") + PlayerPrefs.GetInt("WateringScore") + PlayerPrefs.GetInt("HarvestingScore"));
+        PlayerPrefs.SetInt("SeedingScore", 0);
+        PlayerPrefs.SetInt("WateringScore", 0);
+        PlayerPrefs.SetInt("HarvestingScore", 0);
 
     }
 
