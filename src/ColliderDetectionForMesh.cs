@@ -583,7 +583,7 @@ public class ColliderDetectionForMesh : MonoBehaviour
         }
 
 
-        if (PlayerPrefs.GetInt("levelNumber") != 4 && PlayerPrefs.GetInt("levelNumber2") != 4 && PlayerPrefs.GetInt("levelNumber3") != 4 && PlayerPrefs.GetInt("levelNumber4") != 4 && PlayerPrefs.GetInt("levelNumber5") != 4 && PlayerPrefs.GetInt("levelNumber6") != 4)
+        if ((selectionOfField.field != "field1" || PlayerPrefs.GetInt("levelNumber") != 4) && (selectionOfField.field != "field2" || PlayerPrefs.GetInt("levelNumber2") != 4) && (selectionOfField.field != "field3" || PlayerPrefs.GetInt("levelNumber3") != 4) && (selectionOfField.field != "field4" || PlayerPrefs.GetInt("levelNumber4") != 4) && (selectionOfField.field != "field5" || PlayerPrefs.GetInt("levelNumber5") != 4) && (selectionOfField.field != "field6" || PlayerPrefs.GetInt("levelNumber6") != 4))
         {
             // Two differently named targets are used: "arrowPosition" for the in-field stages and
             // "arrowPositions" for the market. Both are looked up by name every frame and must
@@ -591,8 +591,8 @@ public class ColliderDetectionForMesh : MonoBehaviour
             arrow.transform.LookAt(GameObject.Find("arrowPosition").transform.position);
         }
         // This is the exact complement of the check above, so exactly one target is aimed at each
-        // frame. It is true if any field's key is 4, not only the selected field's.
-        if (PlayerPrefs.GetInt("levelNumber") == 4 || PlayerPrefs.GetInt("levelNumber2") == 4 || PlayerPrefs.GetInt("levelNumber3") == 4 || PlayerPrefs.GetInt("levelNumber4") == 4 || PlayerPrefs.GetInt("levelNumber5") == 4 || PlayerPrefs.GetInt("levelNumber6") == 4)
+        // frame. It is true only if the selected field's key is 4.
+        if (selectionOfField.field == "field1" && PlayerPrefs.GetInt("levelNumber") == 4 || selectionOfField.field == "field2" && PlayerPrefs.GetInt("levelNumber2") == 4 || selectionOfField.field == "field3" && PlayerPrefs.GetInt("levelNumber3") == 4 || selectionOfField.field == "field4" && PlayerPrefs.GetInt("levelNumber4") == 4 || selectionOfField.field == "field5" && PlayerPrefs.GetInt("levelNumber5") == 4 || selectionOfField.field == "field6" && PlayerPrefs.GetInt("levelNumber6") == 4)
         {
             arrow.transform.LookAt(GameObject.Find("arrowPositions").transform.position);
         }
