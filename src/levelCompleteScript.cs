@@ -10,7 +10,7 @@ public class levelCompleteScript : MonoBehaviour {
     public Sprite seeding, watering, harvesting, completed;
     public GameObject buttonToChange;
     public Text scoreTxt;
-    int temp;
+    int shownScore;
 
 
     // Use this for initialization
@@ -108,10 +108,10 @@ public class levelCompleteScript : MonoBehaviour {
     {
         // Counts the shown score up by 2 per frame, so a score of 100 takes 50 frames; the last
         // step stops at the true value, odd or even.
-        temp = System.Math.Min(temp + 2, (int)buttons.levelScore);
-        if (temp <= buttons.levelScore)
+        shownScore = System.Math.Min(shownScore + 2, (int)buttons.levelScore);
+        if (shownScore <= buttons.levelScore)
         {
-            scoreTxt.text = temp + "";
+            scoreTxt.text = shownScore + "";
         }
     }
 }
