@@ -33,12 +33,12 @@ public class selectionOfField : MonoBehaviour {
 		Init ();
 	}
 	/// <summary>
-	/// After a rewarded video the flag under Drag.pvstr is saved and the whole screen state is
-	/// rebuilt from the saved values.
+	/// After a rewarded video the flag under Drag.pendingUnlockKey is saved and the whole screen
+	/// state is rebuilt from the saved values.
 	/// </summary>
 	public void PlayVideoSuccess()
 	{
-		PlayerPrefs.SetInt (Drag.pvstr, 1);
+		PlayerPrefs.SetInt (Drag.pendingUnlockKey, 1);
 		Init ();
 	}
 	void Init()

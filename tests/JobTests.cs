@@ -134,7 +134,7 @@ public class JobTests : GameTest
 	{
 		Open (1);
 		Tap ("pumpkinLock");
-		Assert.Equal ("pumpkinUnlocked", Drag.pvstr);
+		Assert.Equal ("pumpkinUnlocked", Drag.pendingUnlockKey);
 		Assert.Equal (new[] { "ShowRewardedVideo" }, AndroidJavaObject.calls);
 		Send ("fieldScreen", "PlayVideoSuccess");
 		Assert.Equal (1, PlayerPrefs.GetInt ("pumpkinUnlocked"));
