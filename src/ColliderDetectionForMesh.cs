@@ -130,7 +130,7 @@ public class ColliderDetectionForMesh : MonoBehaviour
 
         if (PlayerPrefs.GetInt("levelNumber") == 1 && selectionOfField.field == "field1")
         {
-            // Coroutines here are started by string name. Renaming textInstructions, seelingText
+            // Coroutines here are started by string name. Renaming textInstructions, sellingText
             // or fadeIn breaks these calls without a compile error.
             StartCoroutine("textInstructions");
             instructionToTap.text = "点击播种";
@@ -516,7 +516,7 @@ public class ColliderDetectionForMesh : MonoBehaviour
         {
 
 
-            StartCoroutine("seelingText");
+            StartCoroutine("sellingText");
             instructionToTap.text = string.Empty;
             // On the market trip, every crop is hidden and made untouchable, so driving through
             // the field changes no progress.
@@ -545,7 +545,7 @@ public class ColliderDetectionForMesh : MonoBehaviour
 
     }
 
-    IEnumerator seelingText()
+    IEnumerator sellingText()
     {
         instruction.text = "跟着\n红箭头";
         yield return new WaitForSeconds(5);
